@@ -244,3 +244,7 @@ public class Joystick : MonoBehaviour {
 		GUI.color = tempColor;
 	}
     }
+
+
+public enum HareketModu { SadeceX, SadeceY, XileY }
+public enum ReferansNoktasi { SolAlt, SolUst, SagAlt, SagUst }

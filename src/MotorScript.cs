@@ -201,10 +201,10 @@ public class MotorScript : MonoBehaviour {
 
 
 		// Direksiyon.
+		steer=donmeAcisi;
 		if (steer>steerMax) steer=steerMax;
 		if (steer<-steerMax) steer=-steerMax;
 
-		steer=donmeAcisi;
 
 		//Dingil hesaplamalari.
 		rearWheel1.motorTorque = motorMax * motor*vites;

@@ -229,3 +229,7 @@ public class Rudder : MonoBehaviour {
 		GUI.color = tempColor;
 	}
 }
+
+
+public enum HareketModum { SadeceX, SadeceY, XileY }
+public enum ReferansNoktasim { SolAlt, SolUst, SagAlt, SagUst }

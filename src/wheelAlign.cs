@@ -25,7 +25,7 @@ public class wheelAlign : MonoBehaviour {
 		transform.rotation = CorrespondingCollider.transform.rotation *  Quaternion.Euler(RotationValue,CorrespondingCollider.steerAngle,0);
 		
 		// Eğer; esneklik 1 den küçük ise, teker biraz gömülüyor.
-		if(CorrespondingCollider.forwardFriction.stiffness<1)
+		if(CorrespondingCollider.sidewaysFriction.stiffness<1)
 			transform.position = wheelHit.point-new Vector3(0,0.1f,0)+CorrespondingCollider.transform.up*CorrespondingCollider.radius;
 		
 		// Eğer; arabanın kütlesi sıfırdan büyük ise ve motorun torku büyük ise;
