@@ -34,7 +34,7 @@ namespace UnityEngine {
 
 		static List<MonoBehaviour> Scripts () {
 			var scripts = new List<MonoBehaviour>();
-			foreach (var o in scene.ToArray()) if (o.activeSelf) foreach (var c in o.components) if (c is MonoBehaviour) scripts.Add((MonoBehaviour)c);
+			foreach (var o in scene.ToArray()) if (o.activeSelf) scripts.AddRange(o.GetComponents<MonoBehaviour>());
 			return scripts;
 		}
 

@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine: objects, components and scripts.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine {
@@ -51,21 +52,24 @@ namespace UnityEngine {
 
 		public void SetActive (bool value) { activeSelf = value; }
 
+		public T[] GetComponents<T> () where T : Component {
+			return components.OfType<T>().ToArray();
+		}
+
 		public T AddComponent<T> () where T : Component, new() {
-			var c = new T { gameObject = this };
+			var c = new T { gameObject = this, name = name };
 			components.Add(c);
 			return c;
 		}
 
 		public T GetComponent<T> () where T : Component {
-			foreach (var c in components) if (c is T) return (T)c;
-			return null;
+			return components.OfType<T>().FirstOrDefault();
 		}
 
 		// Calls the method of that name, private or public, on each script; inactive objects get no messages.
 		public void SendMessage (string methodName, object value = null) {
 			if (!activeSelf) return;
-			foreach (var c in components.ToArray()) if (c is MonoBehaviour) ((MonoBehaviour)c).Call(methodName, value);
+			foreach (var s in GetComponents<MonoBehaviour>()) s.Call(methodName, value);
 		}
 
 		public static GameObject Find (string name) {

@@ -13,6 +13,8 @@ namespace UnityEngine {
 
 	public struct WheelFrictionCurve {
 		public float stiffness;
+
+		public override string ToString () { return "stiffness " + stiffness; }
 	}
 
 	public struct WheelHit {
