@@ -13,24 +13,23 @@ public static class Program {
 		Console.WriteLine(Usage);
 		Engine.build = Scenes.Build;
 		Engine.Load(0);
-		Engine.Frame(1 / 60f);
-		Print();
+		Run("frame");
 		string line;
 		while ((line = Console.ReadLine()) != null) {
-			var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0) continue;
 			try {
-				Run(words);
+				Run(line);
 			} catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException) {
 				Console.WriteLine("cannot do \"" + line + "\": " + e.Message);
 			}
 		}
 	}
 
-	static void Run (string[] w) {
+	public static void Run (string line) {
+		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
 		switch (w[0]) {
 		case "touch":
-			Input.touches.Add(new Touch { fingerId = int.Parse(w[1]), phase = Enum.Parse<TouchPhase>(w[2], true), position = new Vector2(float.Parse(w[3]), float.Parse(w[4])) });
+			Input.touches.Add(new Touch { fingerId = int.Parse(w[1]), phase = Enum.Parse<TouchPhase>(w[2], true), position = new Vector2(F(w[3]), F(w[4])) });
 			break;
 		case "key":
 			Input.keysDown.Add(w[1]);
@@ -46,11 +45,11 @@ public static class Program {
 			Named(w[2]).SendMessage("OnCollision" + Kind(w[1], "enter", "stay"), new Collision { gameObject = Named(w[3]) });
 			break;
 		case "move":
-			Named(w[1]).transform.position = new Vector3(float.Parse(w[2]), float.Parse(w[3]), float.Parse(w[4]));
+			Named(w[1]).transform.position = new Vector3(F(w[2]), F(w[3]), F(w[4]));
 			break;
 		case "speed":
 			var moving = Named(w[1]);
-			float speed = float.Parse(w[2]);
+			float speed = F(w[2]);
 			moving.rigidbody.velocity = moving.transform.rotation * new Vector3(0, 0, speed);
 			for (int i = 0; i < moving.transform.childCount; i++) {
 				var wheel = moving.transform.GetChild(i).gameObject.GetComponent<WheelCollider>();
@@ -59,7 +58,7 @@ public static class Program {
 			break;
 		case "frame":
 			int frames = w.Length > 1 ? int.Parse(w[1]) : 1;
-			float step = w.Length > 2 ? float.Parse(w[2]) : 1 / 60f;
+			float step = w.Length > 2 ? F(w[2]) : 1 / 60f;
 			for (int i = 0; i < frames; i++) Engine.Frame(step);
 			Print();
 			break;
@@ -71,13 +70,15 @@ public static class Program {
 		}
 	}
 
+	static float F (string number) { return float.Parse(number, CultureInfo.InvariantCulture); }
+
 	static string Kind (string word, params string[] kinds) {
 		if (Array.IndexOf(kinds, word) < 0) throw new ArgumentException("use " + string.Join(" or ", kinds));
 		return char.ToUpper(word[0]) + word.Substring(1);
 	}
 
 	// Any object of the scene, shown or hidden.
-	static GameObject Named (string name) {
+	public static GameObject Named (string name) {
 		var found = Engine.scene.Find(o => o.name == name);
 		if (found == null) throw new ArgumentException("no object named " + name + " in scene " + Application.loadedLevel);
 		return found;
