@@ -84,13 +84,8 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public Light light { get { return gameObject.light; } }
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
-		public GUIText guiText { get { return gameObject.guiText; } }
-		public ParticleEmitter particleEmitter { get { return gameObject.particleEmitter; } }
 	}
 
 	public class Behaviour : Component {}
