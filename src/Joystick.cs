@@ -161,8 +161,8 @@ public class Joystick : MonoBehaviour {
 		// Reached once the owning finger is absent from Input.touches. The frame a touch ends
 		// still counts as held.
 		if (joystickDokundumu == false){
+			if (parmakId != -1) sonuc = Vector2.zero; // only the stick that was held clears the shared result
 			parmakId = -1;
-			sonuc = Vector2.zero;
 			
 			joystickGorunumRect = joystickRect;
 			if (dinamikKonumlandir){

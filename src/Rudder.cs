@@ -155,8 +155,8 @@ public class Rudder : MonoBehaviour {
 		
 		// The owning finger has gone, so sonuc returns to zero and the knob snaps back.
 		if (joystickDokundumu == false){
+			if (parmakId != -1) sonuc = Vector2.zero; // only the stick that was held clears the shared result
 			parmakId = -1;
-			sonuc = Vector2.zero;
 			
 			joystickGorunumRect = joystickRect;
 			if (dinamikKonumlandir){

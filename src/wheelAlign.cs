@@ -26,7 +26,7 @@ public class wheelAlign : MonoBehaviour {
 		
 		// Eğer; esneklik 1 den küçük ise, teker biraz gömülüyor.
 		if(CorrespondingCollider.sidewaysFriction.stiffness<1)
-			transform.position = wheelHit.point-new Vector3(0,0.1f,0)+CorrespondingCollider.transform.up*CorrespondingCollider.radius;
+			transform.position -= new Vector3(0,0.1f,0);
 		
 		// Eğer; arabanın kütlesi sıfırdan büyük ise ve motorun torku büyük ise;
 		if(GameObject.FindGameObjectWithTag("Player").rigidbody.mass>0 && CorrespondingCollider.motorTorque>0)

@@ -42,6 +42,12 @@ public class ControlTests {
 		Assert.Equal(256, Drawn("joystick").rect.x);
 		Do("frame");
 		Assert.Equal(0, Joystick.sonuc.x);
+		// A second, idle stick leaves the held one's result.
+		var idle = Program.Named("Joystick").AddComponent<Joystick>();
+		idle.id = 1;
+		idle.dinamikKonumlandir = true;
+		Do("touch 0 Began 192 528", "frame", "touch 0 Moved 256 496", "frame");
+		Assert.Equal(0.5f, Joystick.sonuc.x);
 	}
 
 	[Fact]
@@ -89,6 +95,10 @@ public class ControlTests {
 		Assert.Equal(100 / 128f, Rudder.sonuc.y);
 		Do("frame");
 		Assert.Equal(0, Rudder.sonuc.y);
+		var idle = Program.Named("Rudder").AddComponent<Rudder>();
+		idle.dinamikKonumlandir = true;
+		Do("touch 1 Began 1000 500", "frame", "touch 1 Moved 1000 600", "frame");
+		Assert.Equal(100 / 128f, Rudder.sonuc.y);
 	}
 
 	[Fact]
