@@ -32,6 +32,11 @@ namespace UnityEngine {
 			routines.Add(new Routine { owner = owner, steps = steps, wake = Time.time + (wait == null ? 0 : wait.seconds) });
 		}
 
+		// Starts the scripts that have not started; as in Unity, that comes before their first frame or message.
+		internal static void Begin () {
+			foreach (var s in Scripts()) if (started.Add(s) && s.Call("Start") is IEnumerator steps) Run(s, steps);
+		}
+
 		static List<MonoBehaviour> Scripts () {
 			var scripts = new List<MonoBehaviour>();
 			foreach (var o in scene.ToArray()) if (o.activeSelf) scripts.AddRange(o.GetComponents<MonoBehaviour>());
@@ -42,9 +47,8 @@ namespace UnityEngine {
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			GUI.drawn.Clear();
-			var scripts = Scripts();
-			foreach (var s in scripts) if (started.Add(s) && s.Call("Start") is IEnumerator steps) Run(s, steps);
-			foreach (var s in scripts) s.Call("Update");
+			Begin();
+			foreach (var s in Scripts()) s.Call("Update");
 			foreach (var r in routines.ToArray()) if (r.wake <= Time.time && r.owner.gameObject) {
 				routines.Remove(r);
 				Run(r.owner, r.steps);

@@ -69,6 +69,7 @@ namespace UnityEngine {
 		// Calls the method of that name, private or public, on each script; inactive objects get no messages.
 		public void SendMessage (string methodName, object value = null) {
 			if (!activeSelf) return;
+			Engine.Begin();
 			foreach (var s in GetComponents<MonoBehaviour>()) s.Call(methodName, value);
 		}
 
