@@ -96,7 +96,7 @@ public static class Scenes {
 		new GameObject("Destination").AddComponent<Destination>().transform.position = new Vector3(0, 0.5f, 200);
 		var align = new GameObject("GuiAlign");
 		align.transform.localScale = new Vector3(0.1f, 0.1f, 1);
-		align.AddComponent<GuıAlign>().DYOran = 1;
+		align.AddComponent<GuiAlign>().DYOran = 1;
 	}
 
 	static GameObject Child (string name, GameObject parent) {

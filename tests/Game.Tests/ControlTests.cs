@@ -118,7 +118,7 @@ public class ControlTests {
 		Level();
 		Assert.Equal(0.1f * 1280 / 720, Program.Named("GuiAlign").transform.localScale.y, 5);
 		Build();
-		Get<GuıAlign>("GuiAlign").reverse = true;
+		Get<GuiAlign>("GuiAlign").reverse = true;
 		Do("frame");
 		Assert.Equal(-0.1f * 1280 / 720, Program.Named("GuiAlign").transform.localScale.y, 5);
 	}

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class GuıAlign : MonoBehaviour {
+public class GuiAlign : MonoBehaviour {
 	private float h;
 	private float w;
 	public float DYOran;
