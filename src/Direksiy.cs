@@ -41,31 +41,31 @@ public class Direksiy : MonoBehaviour {
 		MotorScript.donmeAcisi = -direksiyonEgim/8;
 
 		if (direksiyonTutuluyor) {
-			var parmakKonum = new Vector2(0,0);
-			foreach (Touch touch in Input.touches) { if ((touch.fingerId == parmakId)) { parmakKonum = touch.position;
-			 if ((touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)) { direksiyonTutuluyor = false;
+			var parmakKonum = Vector2.zero;
+			foreach (Touch touch in Input.touches) { if (touch.fingerId == parmakId) { parmakKonum = touch.position;
+			 if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) { direksiyonTutuluyor = false;
 			}} }
-			var parmakAci = Vector2.Angle(Vector2.up,(parmakKonum - direksiyonMerkez));
+			var parmakAci = Vector2.Angle(Vector2.up,parmakKonum - direksiyonMerkez);
 			// Angle from up is always 0 to 180, so the finger's side of centre sets the sign.
 			// Touches within 20 pixels of centre are skipped.
-			if (!(Vector2.Distance(parmakKonum,direksiyonMerkez) <= 20)) { if (!(parmakKonum.x <= direksiyonMerkez.x)) { direksiyonEgim = direksiyonEgim - (parmakAci - direksiyonEskiEgim);
+			if (Vector2.Distance(parmakKonum,direksiyonMerkez) > 20) { if (parmakKonum.x > direksiyonMerkez.x) { direksiyonEgim = direksiyonEgim - (parmakAci - direksiyonEskiEgim);
 			} else { direksiyonEgim = direksiyonEgim + (parmakAci - direksiyonEskiEgim);
 			}}
-			if (!(direksiyonEgim <= maksimumDonusAcisi)) { direksiyonEgim = maksimumDonusAcisi;
-			} else { if (!(direksiyonEgim >= (0 - maksimumDonusAcisi))) { direksiyonEgim = 0 - maksimumDonusAcisi;
+			if (direksiyonEgim > maksimumDonusAcisi) { direksiyonEgim = maksimumDonusAcisi;
+			} else { if (direksiyonEgim < -maksimumDonusAcisi) { direksiyonEgim = -maksimumDonusAcisi;
 			}}
 			direksiyonEskiEgim = parmakAci;
 		}else {
 			// The GUI rect has y down, so the touch y is flipped before the hit test.
-			foreach (Touch touch in Input.touches) { if ((touch.phase == TouchPhase.Began)) { if (direksiyonKonum.Contains(new Vector2(touch.position.x,Screen.height-touch.position.y))) { direksiyonTutuluyor = true;
+			foreach (Touch touch in Input.touches) { if (touch.phase == TouchPhase.Began) { if (direksiyonKonum.Contains(new Vector2(touch.position.x,Screen.height-touch.position.y))) { direksiyonTutuluyor = true;
 				direksiyonEskiEgim = Vector2.Angle(Vector2.up,touch.position - direksiyonMerkez);
 				parmakId = touch.fingerId;
 			}} }
 			// When released, the wheel returns toward zero by direksiyonDuzelmeHizi degrees per
 			// second and snaps to zero rather than overshoot.
 			if (!Mathf.Approximately(0,direksiyonEgim)) { var dusurmeHizi = direksiyonDuzelmeHizi * Time.deltaTime;
-				if (!(Mathf.Abs(dusurmeHizi) <= Mathf.Abs(direksiyonEgim))) { direksiyonEgim = 0;
-				} else { if (!(direksiyonEgim <= 0)) { direksiyonEgim = direksiyonEgim - dusurmeHizi;
+				if (Mathf.Abs(dusurmeHizi) > Mathf.Abs(direksiyonEgim)) { direksiyonEgim = 0;
+				} else { if (direksiyonEgim > 0) { direksiyonEgim = direksiyonEgim - dusurmeHizi;
 				} else { direksiyonEgim = direksiyonEgim + dusurmeHizi;
 				}}
 			}

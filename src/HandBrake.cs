@@ -25,12 +25,12 @@ public class HandBrake : MonoBehaviour {
 			Wheel4.brakeTorque = 1000;
 		}
 		if (Input.GetKeyDown("b")) {
-			Brake = (Brake ? false : true);
+			Brake = !Brake;
 		}
 		// A tap toggles on release and also flips MotorScript.Brake. The B key flips only the
 		// local flag.
-		foreach (Touch touch in Input.touches) { if ((touch.phase == TouchPhase.Ended) && fren.HitTest(touch.position)) { Brake = (Brake ? false : true);
-			MotorScript.Brake = (MotorScript.Brake ? false : true);}}
+		foreach (Touch touch in Input.touches) { if (touch.phase == TouchPhase.Ended && fren.HitTest(touch.position)) { Brake = !Brake;
+			MotorScript.Brake = !MotorScript.Brake;}}
 	}
 	public virtual void Main() {}
 }
