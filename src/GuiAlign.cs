@@ -13,15 +13,13 @@ public class GuiAlign : MonoBehaviour {
 		h = Screen.height;
 		// Y scale follows screen aspect. With DYOran 1, x scale 0.1 and 1920x1080, y becomes about
 		// 0.178.
-		var sonuc = DYOran * transform.localScale.x * w / h;
 		Vector3 olcek = transform.localScale;
-		olcek.y = sonuc;
+		olcek.y = DYOran * olcek.x * w / h;
 		transform.localScale = olcek;
 		// reverse mirrors vertically by negating y.
 		if (reverse) {
-			var birSonuc = transform.localScale.y * -1;
 			Vector3 tersOlcek = transform.localScale;
-			tersOlcek.y = birSonuc;
+			tersOlcek.y *= -1;
 			transform.localScale = tersOlcek;
 		}
 	}

@@ -26,9 +26,8 @@ public class Wheel : MonoBehaviour {
 	public virtual void OnTriggerStay(Collider x) {
 		// Stiffness and drag are set again on every frame the wheel stays in mud.
 		if(x.gameObject.tag=="Camur"){
-			float a=0.1f;
 			WheelFrictionCurve friction=an.sidewaysFriction;
-			friction.stiffness=a;
+			friction.stiffness=0.1f;
 			an.sidewaysFriction=friction;
 			araba.rigidbody.drag=10;
 		}
@@ -38,9 +37,8 @@ public class Wheel : MonoBehaviour {
 		if(x.gameObject.tag=="Camur"){
 			// Side must hold the normal stiffness. Drag is reset to 0 for the whole car even if
 			// other wheels are still in mud.
-			float a=Side;
 			WheelFrictionCurve friction=an.sidewaysFriction;
-			friction.stiffness=a;
+			friction.stiffness=Side;
 			an.sidewaysFriction=friction;
 			araba.rigidbody.drag=0;
 		}
